@@ -18,6 +18,7 @@ public class levelSelectionis : MonoBehaviour
     void Start()
     {
         loadingrot223 = true;
+        PlayerPrefs.SetInt("Level", PlayerPrefs.GetInt("Level", 1));
     }
 
     void Update()
