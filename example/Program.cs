@@ -58,7 +58,7 @@ public static class Program
         gamecntroler game = Script<gamecntroler>("gamecntroler");
         game.rccmaincamera.AddComponent<RCCCarCamera>();
         game.rccmaincamera.SetActive(false);
-        game.timemangerobj.AddComponent<timeManager>();
+        game.timemangerobj.AddComponent<timeManager>().gamecntrol = game;
         game.slidervalget = game.sliderobjis.AddComponent<Slider>();
         game.Mainplayer = new GameObject[2];
         for (int i = 0; i < game.Mainplayer.Length; i++)
