@@ -74,7 +74,8 @@ public static class Program
     static T Script<T>(string name) where T : MonoBehaviour, new()
     {
         T script = new GameObject(name).AddComponent<T>();
-        foreach (FieldInfo field in typeof(T).GetFields().Where(f => f.FieldType == typeof(GameObject) && f.Name != "Main_player"))
+        FieldInfo[] fields = typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+        foreach (FieldInfo field in fields.Where(f => f.FieldType == typeof(GameObject) && f.Name != "Main_player"))
         {
             GameObject part = new GameObject(field.Name);
             part.SetActive(!field.Name.EndsWith("log") && field.Name != "levleallgamecomplet");
