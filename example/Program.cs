@@ -140,14 +140,16 @@ public static class Program
     static void Press(string method, object[] args)
     {
         Type[] types = args.Select(a => a.GetType()).ToArray();
-        MonoBehaviour script = Engine.objects.SelectMany(o => o.components).OfType<MonoBehaviour>()
-            .FirstOrDefault(s => s.GetType().GetMethod(method, types) != null);
-        if (script == null)
+        foreach (MonoBehaviour script in Engine.objects.SelectMany(o => o.components).OfType<MonoBehaviour>())
         {
-            Console.WriteLine("no button " + method);
-            return;
+            MethodInfo button = script.GetType().GetMethod(method, types);
+            if (button != null)
+            {
+                button.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
+                Engine.Frame(FrameLength);
+                return;
+            }
         }
-        script.GetType().GetMethod(method, types).Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
-        Engine.Frame(FrameLength);
+        Console.WriteLine("no button " + method);
     }
 }
