@@ -29,9 +29,4 @@ static class Play
     {
         return Engine.objects.Select(o => o.GetComponent<T>()).First(s => s != null);
     }
-
-    public static GameObject Find(string name)
-    {
-        return Engine.objects.First(o => o.name == name);
-    }
 }
