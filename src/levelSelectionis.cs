@@ -13,18 +13,18 @@ public class levelSelectionis : MonoBehaviour
     public GameObject[] levels;
     public GameObject[] locksimg;
     public int selectedlevels;
-    bool loadingrot223 = true;
+    bool loadingdone = true;
 
     void Start()
     {
-        loadingrot223 = true;
+        loadingdone = true;
         PlayerPrefs.SetInt("Level", PlayerPrefs.GetInt("Level", 1));
     }
 
     void Update()
     {
 
-        if (loadingrot223 == false)
+        if (loadingdone == false)
         {
             secondlvl16.transform.localScale = Vector3.zero;
             firstlvl8.transform.localScale = Vector3.zero;
@@ -34,36 +34,36 @@ public class levelSelectionis : MonoBehaviour
             loadinitems.SetActive(true);
             rotate1.transform.Rotate(0, 0, 50 * Time.deltaTime);
             rotate2.transform.Rotate(0, 0, -50 * Time.deltaTime);
-            StartCoroutine(nextmovment1(3));
+            StartCoroutine(loadlevel(3));
         }
     }
 
-    public void OpenLevel(int a)
+    public void OpenLevel(int level)
     {
-        lvlno = a;
+        lvlno = level;
         if (lvlno <= PlayerPrefs.GetInt("Level"))
         {
             AdsManager.Instance.ShowInterstitail();
 
             PlayerPrefs.SetInt("levelConditions", lvlno);
             levels[lvlno].GetComponent<Button>().enabled = true;
-            loadingrot223 = false;
+            loadingdone = false;
         }
     }
 
-    IEnumerator nextmovment1(float waitTime)
+    IEnumerator loadlevel(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
 
         Application.LoadLevel(2);
-        StartCoroutine(nextmovment23(1f));
+        StartCoroutine(hideloading(1f));
     }
 
-    IEnumerator nextmovment23(float waitTime)
+    IEnumerator hideloading(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         loadinitems.SetActive(false);
-        loadingrot223 = true;
+        loadingdone = true;
 
     }
 }
