@@ -42,7 +42,7 @@ public class gamecntroler : MonoBehaviour
     public bool levelscompletlist;
     public GameObject rccmaincamera, leftbtn, rateusdilog, rightbtn, sliderobjis, geardriveoptn, steeringoptn, breakoptn, camobjis;
     bool levelstartchk;
-    int valueis;
+    int levelno;
     bool lavalreplycompltchk = true;
     public GameObject pausedialog, gameoverdialog, levlecompletedialog, levleallgamecomplet, timeoverdialog, trigringobj;
 
@@ -55,7 +55,7 @@ public class gamecntroler : MonoBehaviour
         campostion = true;
         levelscompletlist = false;
 
-        valueis = PlayerPrefs.GetInt("levelConditions");
+        levelno = PlayerPrefs.GetInt("levelConditions");
 
         playerindex = Random.Range(0, Mainplayer.Length);
         Main_player = Mainplayer[playerindex];
@@ -71,11 +71,11 @@ public class gamecntroler : MonoBehaviour
         levelcompltchk = true;
         gameoverchk = true;
         pausechk = true;
-        if (heliobjchk)
+        if (startpending)
         {
             Main_player.transform.position = new Vector3(807.92f, 299.6f, -229.79f);
             AdsManager.Instance.hideBanner();
-            StartCoroutine(waitforthreescnd(0.0f));
+            StartCoroutine(startlevel(0.0f));
         }
 
 
@@ -91,7 +91,7 @@ public class gamecntroler : MonoBehaviour
             rcccnrl.useAccelerometerForSteer = false;
         }
 
-        if (valueis == 1)
+        if (levelno == 1)
         {
             leveltime = 90f;
             Main_player.transform.position = new Vector3(-43.32f, 2.78f, 181.899f);
@@ -100,7 +100,7 @@ public class gamecntroler : MonoBehaviour
             trigringobj.transform.position = new Vector3(-67.065f, 2.676f, 181.647f);
 
         }
-        if (valueis == 2)
+        if (levelno == 2)
         {
             leveltime = 80f;
 
@@ -110,7 +110,7 @@ public class gamecntroler : MonoBehaviour
             timemangerobj.GetComponent<timeManager>().LevelTime = leveltime;
             trigringobj.transform.position = new Vector3(-273.1042f, 2.676f, -38.02f);
         }
-        if (valueis == 3)
+        if (levelno == 3)
         {
             leveltime = 95f;
 
@@ -120,7 +120,7 @@ public class gamecntroler : MonoBehaviour
             timemangerobj.GetComponent<timeManager>().LevelTime = leveltime;
             trigringobj.transform.position = new Vector3(72.00386f, 2.676f, -333.651f);
         }
-        if (valueis == 4)
+        if (levelno == 4)
         {
             leveltime = 100f;
 
@@ -130,7 +130,7 @@ public class gamecntroler : MonoBehaviour
             timemangerobj.GetComponent<timeManager>().LevelTime = leveltime;
             trigringobj.transform.position = new Vector3(19.75f, 2.676f, -291.9f);
         }
-        if (valueis == 5)
+        if (levelno == 5)
         {
             leveltime = 100f;
 
@@ -140,7 +140,7 @@ public class gamecntroler : MonoBehaviour
             timemangerobj.GetComponent<timeManager>().LevelTime = leveltime;
             trigringobj.transform.position = new Vector3(172f, 2.676f, -178.351f);
         }
-        if (valueis == 6)
+        if (levelno == 6)
         {
             leveltime = 110f;
 
@@ -150,7 +150,7 @@ public class gamecntroler : MonoBehaviour
             timemangerobj.GetComponent<timeManager>().LevelTime = leveltime;
             trigringobj.transform.position = new Vector3(291.91f, 2.676f, -217.02f);
         }
-        if (valueis == 7)
+        if (levelno == 7)
         {
             leveltime = 120f;
 
@@ -160,7 +160,7 @@ public class gamecntroler : MonoBehaviour
             timemangerobj.GetComponent<timeManager>().LevelTime = leveltime;
             trigringobj.transform.position = new Vector3(317.34f, 2.676f, -479.5699f);
         }
-        if (valueis == 8)
+        if (levelno == 8)
         {
             leveltime = 115f;
 
@@ -170,7 +170,7 @@ public class gamecntroler : MonoBehaviour
             timemangerobj.GetComponent<timeManager>().LevelTime = leveltime;
             trigringobj.transform.position = new Vector3(272.764f, 2.676f, -347.3818f);
         }
-        if (valueis == 9)
+        if (levelno == 9)
         {
             leveltime = 150f;
 
@@ -180,7 +180,7 @@ public class gamecntroler : MonoBehaviour
             timemangerobj.GetComponent<timeManager>().LevelTime = leveltime;
             trigringobj.transform.position = new Vector3(223.65f, 2.676f, 80.8187f);
         }
-        if (valueis == 10)
+        if (levelno == 10)
         {
             leveltime = 160f;
 
@@ -192,21 +192,21 @@ public class gamecntroler : MonoBehaviour
         }
     }
 
-    IEnumerator waitforthreescnd(float waitTime)
+    IEnumerator startlevel(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         rccmaincamera.SetActive(true);
-        heliobjchk = false;
+        startpending = false;
         levelstartchk = true;
         ScaleChangetoOne();
 
-        if (valueis == 1)
+        if (levelno == 1)
         {
             Main_player.SetActive(true);
             AudioListener.pause = false;
             rccmaincamera.GetComponent<RCCCarCamera>().playerCar = Main_player.transform;
         }
-        if (valueis == 2)
+        if (levelno == 2)
         {
             if ((levelstartchk == true))
             {
@@ -217,7 +217,7 @@ public class gamecntroler : MonoBehaviour
             }
 
         }
-        if (valueis == 3)
+        if (levelno == 3)
         {
             if ((levelstartchk == true))
             {
@@ -228,7 +228,7 @@ public class gamecntroler : MonoBehaviour
             }
 
         }
-        if (valueis == 4)
+        if (levelno == 4)
         {
             if ((levelstartchk == true))
             {
@@ -239,7 +239,7 @@ public class gamecntroler : MonoBehaviour
             }
 
         }
-        if (valueis == 5)
+        if (levelno == 5)
         {
             if ((levelstartchk == true))
             {
@@ -250,7 +250,7 @@ public class gamecntroler : MonoBehaviour
             }
 
         }
-        if (valueis == 6)
+        if (levelno == 6)
         {
             if ((levelstartchk == true))
             {
@@ -261,7 +261,7 @@ public class gamecntroler : MonoBehaviour
             }
 
         }
-        if (valueis == 7)
+        if (levelno == 7)
         {
             if ((levelstartchk == true))
             {
@@ -272,7 +272,7 @@ public class gamecntroler : MonoBehaviour
             }
 
         }
-        if (valueis == 8)
+        if (levelno == 8)
         {
             if ((levelstartchk == true))
             {
@@ -283,7 +283,7 @@ public class gamecntroler : MonoBehaviour
             }
 
         }
-        if (valueis == 9)
+        if (levelno == 9)
         {
             if ((levelstartchk == true))
             {
@@ -294,7 +294,7 @@ public class gamecntroler : MonoBehaviour
             }
 
         }
-        if (valueis == 10)
+        if (levelno == 10)
         {
             if ((levelstartchk == true))
             {
@@ -336,7 +336,7 @@ public class gamecntroler : MonoBehaviour
             rcccnrl.useAccelerometerForSteer = false;
         }
     }
-    bool heliobjchk=true;
+    bool startpending = true;
 
     void tansparenimg()
     {
@@ -348,7 +348,7 @@ public class gamecntroler : MonoBehaviour
         Screen.orientation = ScreenOrientation.LandscapeLeft;
 
 
-        if (!heliobjchk)
+        if (!startpending)
         {
             if (slidervalget.value <= 0f && scalone == true)
             {
