@@ -11,6 +11,6 @@ public class RotateScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        gameObject.transform.Rotate(0, 0, 90 * Time.deltaTime * 1);
+        gameObject.transform.Rotate(0, 0, 90 * Time.deltaTime);
     }
 }

@@ -186,7 +186,7 @@ public class gamecntroler : MonoBehaviour
 
 
             Main_player.transform.position = new Vector3(-275.66f, 2.78f, 116.68f);
-            Main_player.transform.rotation = Quaternion.Euler(0, 00, 0);
+            Main_player.transform.rotation = Quaternion.Euler(0, 0, 0);
             timemangerobj.GetComponent<timeManager>().LevelTime = leveltime;
             trigringobj.transform.position = new Vector3(-252.6f, 2.676f, 249.6424f);
         }
@@ -208,7 +208,7 @@ public class gamecntroler : MonoBehaviour
         }
         if (levelno == 2)
         {
-            if ((levelstartchk == true))
+            if (levelstartchk == true)
             {
                 AudioListener.pause = false;
                 rccmaincamera.GetComponent<RCCCarCamera>().playerCar = Main_player.transform;
@@ -219,7 +219,7 @@ public class gamecntroler : MonoBehaviour
         }
         if (levelno == 3)
         {
-            if ((levelstartchk == true))
+            if (levelstartchk == true)
             {
                 Main_player.SetActive(true);
                 AudioListener.pause = false;
@@ -230,7 +230,7 @@ public class gamecntroler : MonoBehaviour
         }
         if (levelno == 4)
         {
-            if ((levelstartchk == true))
+            if (levelstartchk == true)
             {
                 Main_player.SetActive(true);
                 AudioListener.pause = false;
@@ -241,7 +241,7 @@ public class gamecntroler : MonoBehaviour
         }
         if (levelno == 5)
         {
-            if ((levelstartchk == true))
+            if (levelstartchk == true)
             {
                 Main_player.SetActive(true);
                 AudioListener.pause = false;
@@ -252,7 +252,7 @@ public class gamecntroler : MonoBehaviour
         }
         if (levelno == 6)
         {
-            if ((levelstartchk == true))
+            if (levelstartchk == true)
             {
                 Main_player.SetActive(true);
                 AudioListener.pause = false;
@@ -263,7 +263,7 @@ public class gamecntroler : MonoBehaviour
         }
         if (levelno == 7)
         {
-            if ((levelstartchk == true))
+            if (levelstartchk == true)
             {
                 Main_player.SetActive(true);
                 AudioListener.pause = false;
@@ -274,7 +274,7 @@ public class gamecntroler : MonoBehaviour
         }
         if (levelno == 8)
         {
-            if ((levelstartchk == true))
+            if (levelstartchk == true)
             {
                 Main_player.SetActive(true);
                 AudioListener.pause = false;
@@ -285,7 +285,7 @@ public class gamecntroler : MonoBehaviour
         }
         if (levelno == 9)
         {
-            if ((levelstartchk == true))
+            if (levelstartchk == true)
             {
                 Main_player.SetActive(true);
                 AudioListener.pause = false;
@@ -296,7 +296,7 @@ public class gamecntroler : MonoBehaviour
         }
         if (levelno == 10)
         {
-            if ((levelstartchk == true))
+            if (levelstartchk == true)
             {
                 Main_player.SetActive(true);
                 AudioListener.pause = false;
