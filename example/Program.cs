@@ -93,7 +93,7 @@ public static class Program
         }
         if (words[0] == "wait")
         {
-            for (int frames = (int)Math.Round(float.Parse(words[1]) * 30); frames > 0; frames--)
+            for (int frames = (int)Math.Round(float.Parse(words[1]) / FrameLength); frames > 0; frames--)
             {
                 Engine.Frame(FrameLength);
             }
